@@ -1,0 +1,11 @@
+// Stand-in for Syncfusion XlsIO, which the package registry does not serve; it works through NPOI.
+namespace Syncfusion.XlsIO
+{
+    public enum ExcelBordersIndex
+    {
+        EdgeLeft,
+        EdgeRight,
+        EdgeTop,
+        EdgeBottom
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Syncfusion XlsIO, which the package registry does not serve; it works through NPOI.
+namespace Syncfusion.XlsIO
+{
+    public enum ExcelLineStyle
+    {
+        Thin
+    }
+}
