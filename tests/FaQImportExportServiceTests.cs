@@ -35,9 +35,9 @@ namespace GALREVAN.Dictionary.Tests
         public async Task ImportSavesTheRowsWithAQuestionAndAnAnswer()
         {
             HttpResponseMessage response = await Import(Guid.NewGuid(),
-                new[] { "1", "Giờ mở cửa?", "8h", "<p>8h</p>", "Chung", "vi", "hours", "Công khai" },
-                new[] { "2", "Phí?", "", "Miễn phí", "", "en", "", "Không công khai" },
-                new[] { "3", "Chưa trả lời?", "", "", "", "vi", "", "công khai" });
+                new[] { "1", "Giờ mở cửa?", "8h", "<p>8h</p>", "Chung", "Công khai", "hours", "vi" },
+                new[] { "2", "Phí?", "", "Miễn phí", "", "Không công khai", "", "en" },
+                new[] { "3", "Chưa trả lời?", "", "", "", "công khai", "", "vi" });
 
             QuestionAnswer[] questions = (await response.Content.ReadFromJsonAsync<Pagination<QuestionAnswer>>()).Content.ToArray();
             Assert.Equal(new[] { "Giờ mở cửa?", "Phí?" }, questions.Select(x => x.Question));
@@ -52,14 +52,15 @@ namespace GALREVAN.Dictionary.Tests
         {
             Guid applicationId = Guid.NewGuid();
             await Import(applicationId,
-                new[] { "1", "Giờ mở cửa?", "8h", "<p>Từ 8h &amp; đến 17h</p>", "Chung", "vi", "", "Công khai" },
-                new[] { "2", "Phí?", "", "Miễn phí", "", "en", "", "" });
-            await Import(Guid.NewGuid(), new[] { "1", "Câu hỏi khác?", "", "Có", "", "vi", "", "" });
+                new[] { "1", "Giờ mở cửa?", "8h", "<p>Từ 8h &amp; đến 17h</p>", "Chung", "Công khai", "", "vi" },
+                new[] { "2", "Phí?", "", "Miễn phí", "", "", "", "en" });
+            await Import(Guid.NewGuid(), new[] { "1", "Câu hỏi khác?", "", "Có", "", "", "", "vi" });
             await _factory.Services.GetRequiredService<IFaQsService>()
                 .SaveAsync(applicationId, "default", new QuestionAnswer { Question = "Chưa trả lời?" }, Guid.Empty);
 
-            ISheet sheet = new XSSFWorkbook(new MemoryStream(await _client.GetByteArrayAsync(
-                $"/api/v1/dictionary/{applicationId}/faqs/export?isPublished=true"))).GetSheetAt(0);
+            string url = $"/api/v1/dictionary/{applicationId}/faqs/export?isPublished=true";
+            byte[] exported = await _client.GetByteArrayAsync(url);
+            ISheet sheet = new XSSFWorkbook(new MemoryStream(exported)).GetSheetAt(0);
 
             Assert.Equal(3, sheet.LastRowNum);
             Assert.Equal(new[] { "1", "Giờ mở cửa?", "8h", "Từ 8h & đến 17h", "Chung", "Công khai" }, Cells(sheet, 1));
@@ -71,6 +72,12 @@ namespace GALREVAN.Dictionary.Tests
             Assert.Equal("Times New Roman", style.GetFont(sheet.Workbook).FontName);
 
             Assert.Empty(await _client.GetByteArrayAsync($"/api/v1/dictionary/{Guid.NewGuid()}/faqs/export"));
+
+            Pagination<QuestionAnswer> reimported = await (await Upload(Guid.NewGuid(), exported)).Content.ReadFromJsonAsync<Pagination<QuestionAnswer>>();
+            Assert.Equal(new[] { true, false, false }, reimported.Content.Select(x => x.IsPublished));
+
+            HttpResponseMessage[] concurrent = await Task.WhenAll(Enumerable.Range(0, 20).Select(_ => _client.GetAsync(url)));
+            Assert.All(concurrent, x => Assert.Equal(HttpStatusCode.OK, x.StatusCode));
         }
 
         [Fact]

@@ -48,14 +48,14 @@ namespace GALREVAN.Dictionary.FaQs.Business
 
             string webRootPath = _environment.WebRootPath;
             string templatePath = Path.Combine(webRootPath, "ExportTemplate", "01.Cau_hoi_thuong_gap.xlsx");
-            string templateFileName = Path.Combine(webRootPath, "ExportTemplate", "01.Cau_hoi_thuong_gap_virtual.xlsx");
+            string templateFileName = Path.Combine(webRootPath, "ExportTemplate", $"01.Cau_hoi_thuong_gap_virtual_{Guid.NewGuid()}.xlsx");
             FileStream stream = null;
             ExcelEngine excelEngine = null;
             Syncfusion.XlsIO.IWorkbook workbook = null;
             try
             {
-                // The template is copied to a working file so the stored template is never opened
-                // or changed; overwrite is on so a leftover copy does not fail the export.
+                // The template is copied to a working file of this export alone, so the stored
+                // template is never opened or changed and concurrent exports do not clash.
                 File.Copy(templatePath, templateFileName, true);
                 excelEngine = new ExcelEngine();
                 stream = new FileStream(templateFileName, FileMode.Open);
@@ -134,14 +134,14 @@ namespace GALREVAN.Dictionary.FaQs.Business
                             };
                             labelsObjs.Add(labelsObj);
 
-                            var IsPublish = GetCellString(excelRow, 7);
+                            var IsPublish = GetCellString(excelRow, 5);
                             QuestionAnswer fAQImportObject = new QuestionAnswer
                             {
                                 Question = GetCellString(excelRow, 1),
                                 QuickAnswer = GetCellString(excelRow, 2),
                                 Answer = GetCellString(excelRow, 3),
                                 LabelsObjs = labelsObjs,
-                                LanguageCode =GetCellString(excelRow, 5),
+                                LanguageCode =GetCellString(excelRow, 7),
                                 Type = !string.IsNullOrEmpty(GetCellString(excelRow, 6)) ? GetCellString(excelRow, 6) : "default",
                                 IsPublished = string.Equals(IsPublish, "công khai", StringComparison.OrdinalIgnoreCase)
                             };
