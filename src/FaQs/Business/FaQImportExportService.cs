@@ -4,6 +4,7 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using GALREVAN.Dictionary.Business;
 using GALREVAN.Dictionary.Entities;
+using GALREVAN.Dictionary.ImportExportBusiness.Constant;
 using GALREVAN.Dictionary.Models;
 using GALREVAN.Framework.Business;
 using GALREVAN.Framework.Common;
@@ -47,8 +48,8 @@ namespace GALREVAN.Dictionary.FaQs.Business
 
 
             string webRootPath = _environment.WebRootPath;
-            string templatePath = Path.Combine(webRootPath, "ExportTemplate", "01.Cau_hoi_thuong_gap.xlsx");
-            string templateFileName = Path.Combine(webRootPath, "ExportTemplate", $"01.Cau_hoi_thuong_gap_virtual_{Guid.NewGuid()}.xlsx");
+            string templatePath = Path.Combine(webRootPath, ExcelConstant.Export, "01.Cau_hoi_thuong_gap.xlsx");
+            string templateFileName = Path.Combine(webRootPath, ExcelConstant.Export, $"01.Cau_hoi_thuong_gap_virtual_{Guid.NewGuid()}.xlsx");
             FileStream stream = null;
             ExcelEngine excelEngine = null;
             Syncfusion.XlsIO.IWorkbook workbook = null;
