@@ -41,7 +41,7 @@ namespace GALREVAN.Dictionary.FaQs.Business
         public async Task<MemoryStream> ExportExcelFAQList(Guid applicationId, FaqQueryModel queryModel, RequestUser user)
         {
             queryModel.IsPublished = null;
-            List<GALREVAN.Dictionary.Entities.QuestionAnswer> faqList = (await _faQsRepository.GetAllAsync(applicationId, queryModel)).Content.ToList();
+            List<QuestionAnswer> faqList = (await _faQsRepository.GetAllAsync(applicationId, queryModel)).Content.ToList();
 
             MemoryStream memoryStream = new MemoryStream();
 
@@ -189,7 +189,7 @@ namespace GALREVAN.Dictionary.FaQs.Business
             }
             return row.GetCell(index).ToString().Trim();
         }
-        private void CreateFAQTableRow(Syncfusion.XlsIO.IWorkbook workbook, List<GALREVAN.Dictionary.Entities.QuestionAnswer> data)
+        private void CreateFAQTableRow(Syncfusion.XlsIO.IWorkbook workbook, List<QuestionAnswer> data)
 
         {
             IWorksheet worksheet = workbook.Worksheets[0];
