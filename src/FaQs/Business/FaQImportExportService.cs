@@ -49,7 +49,7 @@ namespace GALREVAN.Dictionary.FaQs.Business
 
             string webRootPath = _environment.WebRootPath;
             string templatePath = Path.Combine(webRootPath, ExcelConstant.Export, "01.Cau_hoi_thuong_gap.xlsx");
-            string templateFileName = Path.Combine(webRootPath, ExcelConstant.Export, $"01.Cau_hoi_thuong_gap_virtual_{Guid.NewGuid()}.xlsx");
+            string workingCopyPath = Path.Combine(webRootPath, ExcelConstant.Export, $"01.Cau_hoi_thuong_gap_virtual_{Guid.NewGuid()}.xlsx");
             FileStream stream = null;
             ExcelEngine excelEngine = null;
             Syncfusion.XlsIO.IWorkbook workbook = null;
@@ -57,9 +57,9 @@ namespace GALREVAN.Dictionary.FaQs.Business
             {
                 // The template is copied to a working file of this export alone, so the stored
                 // template is never opened or changed and concurrent exports do not clash.
-                File.Copy(templatePath, templateFileName, true);
+                File.Copy(templatePath, workingCopyPath, true);
                 excelEngine = new ExcelEngine();
-                stream = new FileStream(templateFileName, FileMode.Open);
+                stream = new FileStream(workingCopyPath, FileMode.Open);
                 excelEngine.Excel.DefaultVersion = ExcelVersion.Xlsx;
                 workbook = excelEngine.Excel.Workbooks.Open(stream);
                 if (faqList == null || faqList.Count <= 0)
@@ -90,8 +90,8 @@ namespace GALREVAN.Dictionary.FaQs.Business
                 stream?.Dispose();
                 // The attribute is reset so a read-only flag inherited from the template does not
                 // stop the delete.
-                File.SetAttributes(templateFileName, FileAttributes.Normal);
-                File.Delete(templateFileName);
+                File.SetAttributes(workingCopyPath, FileAttributes.Normal);
+                File.Delete(workingCopyPath);
             }
         }
 
@@ -193,10 +193,10 @@ namespace GALREVAN.Dictionary.FaQs.Business
 
         {
             IWorksheet worksheet = workbook.Worksheets[0];
-            IStyle row = CreateStyleTableRow(workbook);
+            IStyle rowStyle = CreateStyleTableRow(workbook);
             // The style spans only A to F for rows 2 to Count+1; one row per question, starting
             // below the header.
-            worksheet.Range[$"A2:F{data.Count + 1}"].CellStyle = row;
+            worksheet.Range[$"A2:F{data.Count + 1}"].CellStyle = rowStyle;
             for (int i = 0; i < data.Count; i++)
             {
                 if (data[i] != null)

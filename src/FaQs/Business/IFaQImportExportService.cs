@@ -16,7 +16,7 @@ namespace GALREVAN.Dictionary.FaQs.Business
         /// <summary>
         /// Returns the filled template as an in-memory xlsx; the stream is not rewound.
         /// </summary>
-        Task<MemoryStream> ExportExcelFAQList(Guid applicationId, FaqQueryModel queryString, RequestUser user);
+        Task<MemoryStream> ExportExcelFAQList(Guid applicationId, FaqQueryModel queryModel, RequestUser user);
 
         /// <summary>
         /// Saves the uploaded rows, then returns the current question list.
