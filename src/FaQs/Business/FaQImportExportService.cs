@@ -115,9 +115,8 @@ namespace GALREVAN.Dictionary.FaQs.Business
 
                     NPOI.SS.UserModel.IWorkbook workbook = new XSSFWorkbook(stream, false);
                     ISheet sheet = workbook.GetSheetAt(0);
-                    int rowCount = sheet.LastRowNum;
                     // LastRowNum is zero-based and inclusive, hence the <= bound.
-                    for (int row = 1; row <= rowCount; row++)
+                    for (int row = 1; row <= sheet.LastRowNum; row++)
                     {
                         var excelRow = sheet.GetRow(row);
 
@@ -128,12 +127,11 @@ namespace GALREVAN.Dictionary.FaQs.Business
                             // import, even when the cell is empty.
                             List<LabelsObj> labelsObjs = new List<LabelsObj>();
 
-                            var labelsObj = new LabelsObj
+                            labelsObjs.Add(new LabelsObj
                             {
                                 ObjectId = Guid.NewGuid().ToString(),
                                 ObjectName = GetCellString(excelRow, 4)
-                            };
-                            labelsObjs.Add(labelsObj);
+                            });
 
                             var IsPublish = GetCellString(excelRow, 5);
                             QuestionAnswer fAQImportObject = new QuestionAnswer
@@ -208,8 +206,7 @@ namespace GALREVAN.Dictionary.FaQs.Business
                     worksheet.Range[$"C{i + 2}"].Text = data[i].QuickAnswer ?? string.Empty;
                     // Answers are stored as HTML and written as plain text; an empty answer gets a
                     // placeholder.
-                    string text = ConvertHtmlToPlainText(!string.IsNullOrEmpty(data[i].Answer) ? data[i].Answer : "Chưa có câu trả lời") ?? string.Empty;
-                    worksheet.Range[$"D{i + 2}"].Text = text;
+                    worksheet.Range[$"D{i + 2}"].Text = ConvertHtmlToPlainText(!string.IsNullOrEmpty(data[i].Answer) ? data[i].Answer : "Chưa có câu trả lời") ?? string.Empty;
            
               
                     if (data[i].LabelsObjs != null)
